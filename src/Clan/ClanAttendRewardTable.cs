@@ -9,8 +9,6 @@ using Evdebex.Rewards;
 using Evdebex.Xml;
 using Evdebex.Security;
 using Evdebex.GameItem;
-using M_String = Helper.StringExtensions;
-using Application = Helper.CustomApplication;
 using Evdebex.Coach;
 using Evdebex.Skill;
 

@@ -2,7 +2,6 @@ using Evdebex;
 using Evdebex.Database;
 using Evdebex.Security;
 using MaldivesUnity.LitJson;
-using Helper;
 
 namespace Evdebex.Clan
 {

@@ -1,5 +1,3 @@
-using Evdebex.Avatar;
-using Evdebex.Avatar.Gear;
 
 using Evdebex.Coach;
 using Evdebex.Xml;
@@ -7,32 +5,15 @@ using Evdebex.GameItem;
 using Evdebex.Constants;
 using Evdebex.Skill;
 using Evdebex.Stat;
-using Evdebex.Alba;
 using Evdebex.MatchRound;
-using Evdebex.EventManagement;
 using System;
 using System.Collections.Generic;
-using Evdebex.Guide;
 using Evdebex.Steal;
-using Evdebex.Rank;
-using Evdebex.GameMonkeyAdapter;
-using Evdebex.Tournament;
 using Evdebex.GameCustomData;
-using Evdebex.ClanAchieve;
-using Evdebex.Package;
-using Evdebex.RankingBoard;
-using Evdebex.Training;
 using Evdebex.ExtraIncome;
 using Evdebex.BlackGoldIncome;
-using Evdebex.PremiumExtraIncome;
 
-using Evdebex.Point;
-using Evdebex.Time;
-using Evdebex.Profile;
 using Evdebex.CostumeSet;
-using Evdebex.UserPackage;
-using Evdebex.ShopContents;
-using Evdebex.AttendanceReward;
 using Gamemonkey;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Evdebex.Security;
 using Evdebex.Database;
 using System;
-using Evdebex.Protocol;
 
 namespace Evdebex.GameItem
 {

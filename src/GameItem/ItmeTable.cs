@@ -3,7 +3,6 @@ using Evdebex.Xml;
 using System.Collections.Generic;
 using MaldivesUnity.LitJson;
 using Evdebex.Database;
-using Evdebex.Protocol;
 
 namespace Evdebex.GameItem
 {

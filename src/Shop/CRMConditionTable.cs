@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Evdebex;
 using System;
-using MaldiveCryptography;
 using Evdebex.Database;
 using Evdebex.Xml;
 

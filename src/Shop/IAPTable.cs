@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System;
 using Evdebex;
 using Evdebex.Rewards;
-using MaldiveCryptography;
 using Evdebex.Xml;
 
 namespace Evdebex.Shop

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Evdebex;
 using Evdebex.Rewards;
-using MaldiveCryptography;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System;
 using Evdebex;
 
-using MaldiveCryptography;
 using System.Linq;
 using Evdebex.Shop;
 using Evdebex.Xml;

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System;
 using Evdebex;
 using Evdebex.Rewards;
-using MaldiveCryptography;
 using Evdebex.Database;
 using Evdebex.Xml;
 

@@ -145,6 +145,29 @@ namespace Evdebex.StringTable
 
 
         /// <summary>
+        /// Reads folder/&lt;Language&gt;.xml for each StringBaseContainer subclass, by its
+        /// StringOption; a language whose file is absent is left out. null when none is there.
+        /// </summary>
+        protected override StringContainer ReadLocalized(string folder)
+        {
+            var container = new StringContainer();
+            foreach (var type in typeof(StringBaseContainer).Assembly.GetTypes())
+            {
+                if (type.IsAbstract || !type.IsSubclassOf(typeof(StringBaseContainer)))
+                    continue;
+
+                foreach (StringOptionAttribute option in type.GetCustomAttributes(typeof(StringOptionAttribute), false))
+                {
+                    var file = (StringBaseContainer)ReadXml(type, System.IO.Path.Combine(folder, option.Language + ".xml"));
+                    if (file != null)
+                        container.Items[option.Language] = file.Items;
+                }
+            }
+
+            return container.Items.Count > 0 ? container : null;
+        }
+
+        /// <summary>
         /// 스트링 ID에 맞는 현재 언어의 스트링을 반환한다
         /// </summary>
         /// <param name="stringId"></param>

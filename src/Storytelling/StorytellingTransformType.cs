@@ -1,0 +1,7 @@
+namespace Evdebex.Storytelling
+{
+    public enum StorytellingTransformType
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Evdebex.SystemMessage
+{
+    public enum eSystemMessageType
+    {
+        GOLD_GACHA,
+    }
+}

@@ -1,0 +1,39 @@
+using Evdebex.Coach;
+using Evdebex.Shop;
+using Evdebex.Steal;
+using Evdebex.Storytelling;
+using Evdebex.StringTable;
+using Evdebex.SuperRich;
+using Evdebex.SystemMessage;
+using Evdebex.Tutorial;
+
+namespace Evdebex.Xml
+{
+    /// <summary>
+    /// Loads every table of a side from one folder, in the order their Build methods look each
+    /// other up.
+    /// </summary>
+    public static class TableLoader
+    {
+        /// <summary>
+        /// Goes on after a failure, so message holds every table's result; true only when all
+        /// succeeded.
+        /// </summary>
+        public static bool LoadAll(string folder, UsingFlags side, ref string message, bool checkValidity)
+        {
+            bool result = true;
+            result &= StringTable.StringTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= BannedWordTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CoachTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= StealTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= TutorialTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= StorytellingTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= SystemMessageTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= SuperRichTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= SuperRichMissionTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= InAppPurchaseTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CRMConditionTable.Instance.Load(folder, side, ref message, checkValidity);
+            return result;
+        }
+    }
+}
