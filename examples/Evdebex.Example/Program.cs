@@ -1,0 +1,28 @@
+using System;
+using Evdebex.StringTable;
+using Evdebex.Xml;
+
+namespace Evdebex.Example
+{
+    /// <summary>
+    /// Does the host's part: loads the tables of data/ and calls a few of them.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string folder = args.Length > 0 ? args[0] : "data";
+            string message = string.Empty;
+            bool loaded = TableLoader.LoadAll(folder, UsingFlags.Client | UsingFlags.Server, ref message, true);
+            Console.Write(message);
+            if (!loaded)
+            {
+                return 1;
+            }
+
+            Console.WriteLine("String Common_Ok (ko_KR): " + StringTable.StringTable.Instance.GetItem("Common_Ok", LangId.ko_KR));
+            Console.WriteLine("Banned word masked: " + BannedWordTable.Instance.Replace("you are a fool"));
+            return 0;
+        }
+    }
+}
