@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Evdebex.Xml;
 using Xunit;
 
@@ -42,6 +43,25 @@ namespace Evdebex.Tests
             string message = string.Empty;
             Assert.True(table.Load(DataFolder, side, ref message, checkValidity), message);
             return table;
+        }
+
+        /// <summary>
+        /// Releases every table of the library (each BaseTable singleton).
+        /// </summary>
+        public static void ReleaseAll()
+        {
+            foreach (var type in typeof(TableLoader).Assembly.GetTypes())
+            {
+                for (var b = type.BaseType; !type.IsAbstract && b != null; b = b.BaseType)
+                {
+                    if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(BaseTable<,,,>))
+                    {
+                        var table = b.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly).GetValue(null);
+                        type.GetMethod("Release").Invoke(table, null);
+                        break;
+                    }
+                }
+            }
         }
 
         /// <summary>
