@@ -1,4 +1,6 @@
 using System;
+using Evdebex.GameItem;
+using Evdebex.GearPreset;
 using Evdebex.StringTable;
 using Evdebex.Xml;
 
@@ -22,6 +24,8 @@ namespace Evdebex.Example
 
             Console.WriteLine("String Common_Ok (ko_KR): " + StringTable.StringTable.Instance.GetItem("Common_Ok", LangId.ko_KR));
             Console.WriteLine("Banned word masked: " + BannedWordTable.Instance.Replace("you are a fool"));
+            Console.WriteLine("Item 1002 (a glove) rarity: " + GameItemTable.Instance.GetGear(1002).rarity);
+            Console.WriteLine("Preset 1 glove:\n" + GearsPresetTable.Instance.Get(1).ToGloveItem());
             return 0;
         }
     }

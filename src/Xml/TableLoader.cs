@@ -1,5 +1,9 @@
+using Evdebex.Clan;
 using Evdebex.Coach;
+using Evdebex.GameItem;
+using Evdebex.GearPreset;
 using Evdebex.Shop;
+using Evdebex.Skill;
 using Evdebex.Steal;
 using Evdebex.Storytelling;
 using Evdebex.StringTable;
@@ -25,6 +29,17 @@ namespace Evdebex.Xml
             result &= StringTable.StringTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= BannedWordTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= CoachTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CostumeItemTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ConsumeItemTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GearItemTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ShopItemTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ItemTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GearMaterialTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GameItemTable.Instance.Build(ref message);
+            result &= GearOptionTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GearsPresetTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= SkillTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ClanAttendRewardTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= StealTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= TutorialTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= StorytellingTable.Instance.Load(folder, side, ref message, checkValidity);
