@@ -33,6 +33,17 @@ namespace Evdebex.Xml
             result &= SuperRichMissionTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= InAppPurchaseTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= CRMConditionTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ShopTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ShopOrderTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= RotationShopTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= RotationProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= BoxProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= OtherProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GoldProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CashProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CRMProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= SubScriptionProductTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ShopPurchaseTable.Instance.Build(ref message);
             return result;
         }
     }
