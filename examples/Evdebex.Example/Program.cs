@@ -1,4 +1,5 @@
 using System;
+using Evdebex.Shop;
 using Evdebex.StringTable;
 using Evdebex.Xml;
 
@@ -22,6 +23,7 @@ namespace Evdebex.Example
 
             Console.WriteLine("String Common_Ok (ko_KR): " + StringTable.StringTable.Instance.GetItem("Common_Ok", LangId.ko_KR));
             Console.WriteLine("Banned word masked: " + BannedWordTable.Instance.Replace("you are a fool"));
+            Console.WriteLine("Shop product 2001 price: " + ShopPurchaseTable.Instance.GetPurchaseData(2001).priceAmount);
             return 0;
         }
     }
