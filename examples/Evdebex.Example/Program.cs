@@ -1,6 +1,7 @@
 using System;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
+using Evdebex.Shop;
 using Evdebex.StringTable;
 using Evdebex.Xml;
 
@@ -26,6 +27,7 @@ namespace Evdebex.Example
             Console.WriteLine("Banned word masked: " + BannedWordTable.Instance.Replace("you are a fool"));
             Console.WriteLine("Item 1002 (a glove) rarity: " + GameItemTable.Instance.GetGear(1002).rarity);
             Console.WriteLine("Preset 1 glove:\n" + GearsPresetTable.Instance.Get(1).ToGloveItem());
+            Console.WriteLine("Shop product 2001 price: " + ShopPurchaseTable.Instance.GetPurchaseData(2001).priceAmount);
             return 0;
         }
     }
