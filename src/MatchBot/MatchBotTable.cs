@@ -62,7 +62,7 @@ namespace Evdebex.MatchBot
                     return false;
                 }
 
-                GearsPresetData mainGlovePreset = GearsPresetTable.instance.Get(elem.GloveMainPresetId);
+                GearsPresetData mainGlovePreset = GearsPresetTable.Instance.Get(elem.GloveMainPresetId);
                 if (mainGlovePreset == null)
                 {
                     message += string.Format("Build Failed : {0}\n", XmlFileName);
@@ -74,7 +74,7 @@ namespace Evdebex.MatchBot
                 {
                     for (int i = 0; i < elem.subGlovePresets.Count; i++)
                     {
-                        if (GearsPresetTable.instance.Get(elem.subGlovePresets[i]) == null)
+                        if (GearsPresetTable.Instance.Get(elem.subGlovePresets[i]) == null)
                         {
                             message += string.Format("Build Failed : {0}\n", XmlFileName);
                             message += string.Format("  [Cause: Botidx:{0} is Sub GlovePreset is not exist!! {1}!]\n", elem.Botidx, elem.subGlovePresets[i]);
@@ -334,7 +334,7 @@ namespace Evdebex.MatchBot
             }
             catch
             {
-                throw new Exception(string.Format("Pick Bot Data Exception\n Index : {2}\n botListCount : {3}", pivot, randoms.Count));
+                throw new Exception(string.Format("Pick Bot Data Exception\n Index : {0}\n botListCount : {1}", pivot, randoms.Count));
             }
         }
 

@@ -9,6 +9,7 @@ namespace Evdebex.Skill
     /// </summary>
     public enum SkillClassType
     {
+        NORMAL,
         CLAN,
     }
 

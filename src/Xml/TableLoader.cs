@@ -1,5 +1,6 @@
 using Evdebex.Clan;
 using Evdebex.Coach;
+using Evdebex.CostumeSet;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
 using Evdebex.Shop;
@@ -10,6 +11,7 @@ using Evdebex.StringTable;
 using Evdebex.SuperRich;
 using Evdebex.SystemMessage;
 using Evdebex.Tutorial;
+using Evdebex.Vip;
 
 namespace Evdebex.Xml
 {
@@ -59,6 +61,8 @@ namespace Evdebex.Xml
             result &= CRMProductTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= SubScriptionProductTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= ShopPurchaseTable.Instance.Build(ref message);
+            result &= VipTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CostumeSetPresetTable.Instance.Load(folder, side, ref message, checkValidity);
             return result;
         }
     }
