@@ -277,7 +277,7 @@ namespace Evdebex.Common
         public const string url_requestItemEquipAll = "GameItem/requestItemEquipAll";
         public const string url_requestItemEquip = "GameItem/requestItemEquip";
         public const string url_requestItemColorUpdate = "GameItem/requestItemColorUpdate";
-        public const string url_requestPurchasedCostumes = "/GameItem/requestPurchaseCostume";
+        public const string url_requestPurchasedCostumes = "GameItem/requestPurchaseCostume";
 
         /// <summary>
         /// Gear list, level-up, combine, slot changes, sale, donation and option changes.
