@@ -41,27 +41,11 @@ namespace Evdebex.CostumeSet
     /// <summary>
     /// Costume set presets keyed by Preset_ID.
     /// </summary>
-    public class CostumeSetPresetTable : BaseTable<int, CostumeSetInfoExt, CostumeSetPresetContainer, CostumeSetPresetTable>
+    public class CostumeSetPresetTable : KeyedTable<int, CostumeSetInfoExt, CostumeSetPresetContainer, CostumeSetPresetTable>
     {
         protected override bool Build(ref string message, CostumeSetPresetContainer container, bool checkValidity)
         {
-            foreach (var preset in container.items)
-            {
-                if (items.ContainsKey(preset.PresetID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Preset_ID:{0} is Duplicate!]\n", preset.PresetID);
-                    return false;
-                }
-                items.Add(preset.PresetID, preset);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, preset => preset.PresetID, "Preset_ID");
         }
     }
 }

@@ -13,27 +13,11 @@ namespace Evdebex.GearPreset
     /// <summary>
     /// Glove presets keyed by Preset_ID.
     /// </summary>
-    public class GearsPresetTable : BaseTable<int, GearsPresetData, GearsPresetContainer, GearsPresetTable>
+    public class GearsPresetTable : KeyedTable<int, GearsPresetData, GearsPresetContainer, GearsPresetTable>
     {
         protected override bool Build(ref string message, GearsPresetContainer container, bool checkValidity)
         {
-            foreach (var preset in container.itemList)
-            {
-                if (items.ContainsKey(preset.PresetID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Preset_ID:{0} is Duplicate!]\n", preset.PresetID);
-                    return false;
-                }
-                items.Add(preset.PresetID, preset);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.itemList, preset => preset.PresetID, "Preset_ID");
         }
     }
 

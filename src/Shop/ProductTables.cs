@@ -86,31 +86,14 @@ namespace Evdebex.Shop
     /// <summary>
     /// A product table keyed by productID; a repeated productID fails the whole build.
     /// </summary>
-    public abstract class ProductTable<TData, TContainer, TTable> : BaseTable<int, TData, TContainer, TTable>
+    public abstract class ProductTable<TData, TContainer, TTable> : KeyedTable<int, TData, TContainer, TTable>
         where TData : ShopBaseData
         where TContainer : ProductContainer<TData>
         where TTable : ProductTable<TData, TContainer, TTable>, new()
     {
         protected override bool Build(ref string message, TContainer container, bool checkValidity)
         {
-            foreach (TData product in container.items)
-            {
-                if (items.ContainsKey(product.productID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: productID:{0} is Duplicate!]\n", product.productID);
-                    return false;
-                }
-                items.Add(product.productID, product);
-            }
-
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, product => product.productID, "productID");
         }
     }
 

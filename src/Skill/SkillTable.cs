@@ -27,27 +27,11 @@ namespace Evdebex.Skill
     /// <summary>
     /// Skills keyed by Skill_ID.
     /// </summary>
-    public class SkillTable : BaseTable<int, SkillItemData, SkillContainer, SkillTable>
+    public class SkillTable : KeyedTable<int, SkillItemData, SkillContainer, SkillTable>
     {
         protected override bool Build(ref string message, SkillContainer container, bool checkValidity)
         {
-            foreach (var skill in container.items)
-            {
-                if (items.ContainsKey(skill.SkillID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Skill_ID:{0} is Duplicate!]\n", skill.SkillID);
-                    return false;
-                }
-                items.Add(skill.SkillID, skill);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, skill => skill.SkillID, "Skill_ID");
         }
 
         /// <summary>

@@ -58,27 +58,11 @@ namespace Evdebex.Vip
     /// <summary>
     /// The VIP grades, keyed by Vip_ID.
     /// </summary>
-    public class VipTable : BaseTable<int, VipData, VipContainer, VipTable>
+    public class VipTable : KeyedTable<int, VipData, VipContainer, VipTable>
     {
         protected override bool Build(ref string message, VipContainer container, bool checkValidity)
         {
-            foreach (var vip in container.items)
-            {
-                if (items.ContainsKey(vip.Vip_ID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Vip_ID:{0} is Duplicate!]\n", vip.Vip_ID);
-                    return false;
-                }
-                items.Add(vip.Vip_ID, vip);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, vip => vip.Vip_ID, "Vip_ID");
         }
     }
 }
