@@ -1,6 +1,8 @@
 using System;
+using Evdebex.Common;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
+using Evdebex.MatchRound;
 using Evdebex.Shop;
 using Evdebex.StringTable;
 using Evdebex.Xml;
@@ -28,6 +30,8 @@ namespace Evdebex.Example
             Console.WriteLine("Item 1002 (a glove) rarity: " + GameItemTable.Instance.GetGear(1002).rarity);
             Console.WriteLine("Preset 1 glove:\n" + GearsPresetTable.Instance.Get(1).ToGloveItem());
             Console.WriteLine("Shop product 2001 price: " + ShopPurchaseTable.Instance.GetPurchaseData(2001).priceAmount);
+            Console.WriteLine("Glove 1001 Lv1 fed a Lv2 1001, exp/price: " + CommonLogicFunc.GetGloveLevelUpExp(new GearItem { id = 1001, level = 1 }, new GearItem { id = 1001, level = 2 }) + "/" + CommonLogicFunc.GetGloveLevelUpPrice(new GearItem { id = 1001, level = 1 }, new GearItem { id = 1001, level = 2 }));
+            Console.WriteLine("Leader score, attack won by S against 100 more: " + CommonLogicFunc.CalcLeaderScore(true, true, 1000, 1100, 0, 0, 1, CommonLogicFunc.GetMatchResultScore(MatchResultGrade.S)));
             return 0;
         }
     }

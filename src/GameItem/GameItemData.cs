@@ -16,17 +16,17 @@ namespace Evdebex.GameItem
     }
 
     /// <summary>
-    /// The main option kind of a glove, read by member name. ANY, as a level-up bonus param,
-    /// matches every kind.
+    /// The main option kind of a glove, read by member name: the glove kinds of eEventType's
+    /// GLOVE_UPGRADE_RATE_ events. ANY, as a level-up bonus param, matches every kind.
     /// </summary>
     public enum MainOptionType
     {
         ANY = 0,
-        POWER,
-        RESIST,
-        COMBINATION,
-        SPEED,
-        HEALTH,
+        POWER_JAB,
+        POWER_HOOK,
+        POWER_UPPERCUT,
+        HP,
+        MEGAPUNCH,
     }
 
     /// <summary>

@@ -1,7 +1,13 @@
+using Evdebex.BlackGoldIncome;
 using Evdebex.Clan;
 using Evdebex.Coach;
+using Evdebex.Constants;
+using Evdebex.CostumeSet;
+using Evdebex.ExtraIncome;
+using Evdebex.GameCustomData;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
+using Evdebex.MatchRound;
 using Evdebex.Shop;
 using Evdebex.Skill;
 using Evdebex.Steal;
@@ -26,6 +32,13 @@ namespace Evdebex.Xml
         public static bool LoadAll(string folder, UsingFlags side, ref string message, bool checkValidity)
         {
             bool result = true;
+            result &= ConstantTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GameCustomTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= GearUpgradeTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= MatchResultGradeTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= ExtraIncomeTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= BlackGoldIncomeTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= CostumeSetTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= StringTable.StringTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= BannedWordTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= CoachTable.Instance.Load(folder, side, ref message, checkValidity);
