@@ -795,7 +795,7 @@ namespace Evdebex.Common
 			}
 			else
 			{
-                totalCash += 75;//리메이크
+                totalCash += 60;//리메이크
             }
 
             if (remainSecond <= 432000)
