@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using Evdebex.Common;
+using Evdebex.DivisionLeague;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
+using Evdebex.MatchBot;
 using Evdebex.MatchRound;
 using Evdebex.Shop;
 using Evdebex.StringTable;
@@ -32,6 +35,11 @@ namespace Evdebex.Example
             Console.WriteLine("Shop product 2001 price: " + ShopPurchaseTable.Instance.GetPurchaseData(2001).priceAmount);
             Console.WriteLine("Glove 1001 Lv1 fed a Lv2 1001, exp/price: " + CommonLogicFunc.GetGloveLevelUpExp(new GearItem { id = 1001, level = 1 }, new GearItem { id = 1001, level = 2 }) + "/" + CommonLogicFunc.GetGloveLevelUpPrice(new GearItem { id = 1001, level = 1 }, new GearItem { id = 1001, level = 2 }));
             Console.WriteLine("Leader score, attack won by S against 100 more: " + CommonLogicFunc.CalcLeaderScore(true, true, 1000, 1100, 0, 0, 1, CommonLogicFunc.GetMatchResultScore(MatchResultGrade.S)));
+
+            var found = new List<SearchUserProfile>();
+            MatchBotTable.Instance.PickBotData(300, ref found);
+            var bot = MatchBotTable.Instance.GetBotProfile((int)found[0].MemberIdx, 5, 300);
+            Console.WriteLine("Bot picked near 300 trophies: " + bot.UserName + " (" + bot.SCORE + ")");
             return 0;
         }
     }

@@ -7,6 +7,7 @@ using Evdebex.ExtraIncome;
 using Evdebex.GameCustomData;
 using Evdebex.GameItem;
 using Evdebex.GearPreset;
+using Evdebex.MatchBot;
 using Evdebex.MatchRound;
 using Evdebex.Shop;
 using Evdebex.Skill;
@@ -75,6 +76,7 @@ namespace Evdebex.Xml
             result &= ShopPurchaseTable.Instance.Build(ref message);
             result &= VipTable.Instance.Load(folder, side, ref message, checkValidity);
             result &= CostumeSetPresetTable.Instance.Load(folder, side, ref message, checkValidity);
+            result &= MatchBotTable.Instance.Load(folder, side, ref message, checkValidity);
             return result;
         }
     }
