@@ -24,27 +24,11 @@ namespace Evdebex.BlackGoldIncome
         public int RewardPeriod;
     }
 
-    public class BlackGoldIncomeTable : BaseTable<int, BlackGoldIncomeLevelData, BlackGoldIncomeContainer, BlackGoldIncomeTable>
+    public class BlackGoldIncomeTable : KeyedTable<int, BlackGoldIncomeLevelData, BlackGoldIncomeContainer, BlackGoldIncomeTable>
     {
         protected override bool Build(ref string message, BlackGoldIncomeContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey(data.ClanLevel))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Clan_Level:{0} is Duplicate!]\n", data.ClanLevel);
-                    return false;
-                }
-                items.Add(data.ClanLevel, data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => data.ClanLevel, "Clan_Level");
         }
 
         /// <summary>

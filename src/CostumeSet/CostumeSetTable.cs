@@ -34,7 +34,7 @@ namespace Evdebex.CostumeSet
     /// <summary>
     /// Keyed by Rarity * 1000 + Level.
     /// </summary>
-    public class CostumeSetTable : BaseTable<int, CostumeSetLevelData, CostumeSetContainer, CostumeSetTable>
+    public class CostumeSetTable : KeyedTable<int, CostumeSetLevelData, CostumeSetContainer, CostumeSetTable>
     {
         private static int Key(int rarity, int level)
         {
@@ -43,23 +43,7 @@ namespace Evdebex.CostumeSet
 
         protected override bool Build(ref string message, CostumeSetContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey(Key(data.Rarity, data.Level)))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Rarity:{0} Level:{1} is Duplicate!]\n", data.Rarity, data.Level);
-                    return false;
-                }
-                items.Add(Key(data.Rarity, data.Level), data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => Key(data.Rarity, data.Level), "Rarity*1000+Level");
         }
 
         /// <summary>

@@ -24,27 +24,11 @@ namespace Evdebex.ExtraIncome
         public int RewardPeriod;
     }
 
-    public class ExtraIncomeTable : BaseTable<int, ExtraIncomeLevelData, ExtraIncomeContainer, ExtraIncomeTable>
+    public class ExtraIncomeTable : KeyedTable<int, ExtraIncomeLevelData, ExtraIncomeContainer, ExtraIncomeTable>
     {
         protected override bool Build(ref string message, ExtraIncomeContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey(data.UserLevel))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: User_Level:{0} is Duplicate!]\n", data.UserLevel);
-                    return false;
-                }
-                items.Add(data.UserLevel, data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => data.UserLevel, "User_Level");
         }
 
         /// <summary>

@@ -45,27 +45,11 @@ namespace Evdebex.GameCustomData
     /// The event rates by Event_ID. Each getter gives the rate of the first row of its kind and
     /// target that applies now, else the neutral value (rate 1, discount 0).
     /// </summary>
-    public class GameCustomTable : BaseTable<int, GameCustomData, GameCustomContainer, GameCustomTable>
+    public class GameCustomTable : KeyedTable<int, GameCustomData, GameCustomContainer, GameCustomTable>
     {
         protected override bool Build(ref string message, GameCustomContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey(data.EventID))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Event_ID:{0} is Duplicate!]\n", data.EventID);
-                    return false;
-                }
-                items.Add(data.EventID, data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => data.EventID, "Event_ID");
         }
 
         private float GetRate(eEventType type, int target, float neutral)

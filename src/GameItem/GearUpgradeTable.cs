@@ -34,7 +34,7 @@ namespace Evdebex.GameItem
     /// <summary>
     /// Keyed by Rarity * 1000 + Level. A rarity and level with no row gives 0.
     /// </summary>
-    public class GearUpgradeTable : BaseTable<int, GearUpgradeData, GearUpgradeContainer, GearUpgradeTable>
+    public class GearUpgradeTable : KeyedTable<int, GearUpgradeData, GearUpgradeContainer, GearUpgradeTable>
     {
         private static int Key(int rarity, int level)
         {
@@ -43,23 +43,7 @@ namespace Evdebex.GameItem
 
         protected override bool Build(ref string message, GearUpgradeContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey(Key(data.Rarity, data.Level)))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Rarity:{0} Level:{1} is Duplicate!]\n", data.Rarity, data.Level);
-                    return false;
-                }
-                items.Add(Key(data.Rarity, data.Level), data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => Key(data.Rarity, data.Level), "Rarity*1000+Level");
         }
 
         public int GetUpgradeExp(GearItem target, GearItem material)

@@ -37,27 +37,11 @@ namespace Evdebex.MatchRound
     /// <summary>
     /// The score of each grade, keyed by the grade's number.
     /// </summary>
-    public class MatchResultGradeTable : BaseTable<int, MatchResultGradeData, MatchResultGradeContainer, MatchResultGradeTable>
+    public class MatchResultGradeTable : KeyedTable<int, MatchResultGradeData, MatchResultGradeContainer, MatchResultGradeTable>
     {
         protected override bool Build(ref string message, MatchResultGradeContainer container, bool checkValidity)
         {
-            foreach (var data in container.items)
-            {
-                if (items.ContainsKey((int)data.Grade))
-                {
-                    message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: Grade:{0} is Duplicate!]\n", data.Grade);
-                    return false;
-                }
-                items.Add((int)data.Grade, data);
-            }
-            message += string.Format("Build Success : {0}, {1} items\n", XmlFileName, items.Count);
-            return true;
-        }
-
-        public override void Release()
-        {
-            items.Clear();
+            return Build(ref message, container.items, data => (int)data.Grade, "Grade");
         }
 
         /// <summary>
