@@ -26,7 +26,7 @@ namespace Evdebex.Clan
         /// <summary>
         /// 소모 이후 갯수
         /// </summary>
-        [DatabaseColumn(2)]
+        [DatabaseColumn(3)]
         [JsonAttrib(Name = "ResultGold")]
         public long ResultGold { get; set; }
     }

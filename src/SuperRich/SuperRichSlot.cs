@@ -10,17 +10,17 @@ namespace Evdebex.SuperRich
 	public class SuperRichSlot 
 	{
 		/// <summary>
-		/// All three fields are tagged with column 1. -1 means nothing is equipped in that slot.
+		/// The house, vehicle and staff items are read from columns 1, 2 and 3. -1 means nothing is equipped in that slot.
 		/// </summary>
 		[DatabaseColumn(1)]
 		[JsonAttrib(Name = "equipped_house_item_id")]
 		public int equipped_house_item_id = -1;
 
-		[DatabaseColumn(1)]
+		[DatabaseColumn(2)]
 		[JsonAttrib(Name = "equipped_vehicle_item_id")]
 		public int equipped_vehicle_item_id = -1;
 		
-		[DatabaseColumn(1)]
+		[DatabaseColumn(3)]
 		[JsonAttrib(Name = "equipped_staff_item_id")]
 		public int equipped_staff_item_id = -1;
 
