@@ -65,8 +65,7 @@ namespace Evdebex.Shop
     public class CRMConditionTable : BaseTable<int, CRMConditionData, CRMConditionContainer, CRMConditionTable>
     {
         /// <summary>
-        /// Static, so it outlives any one table instance and Release never clears it; a second
-        /// Build appends every condition again under its category.
+        /// Static, so it outlives any one table instance; Release empties it before the next Build.
         /// </summary>
         static Dictionary<CRMConditionCategory, List<CRMConditionData>> crmConditionTabTable = new Dictionary<CRMConditionCategory, List<CRMConditionData>>(); 
         
@@ -134,11 +133,11 @@ namespace Evdebex.Shop
         }
         
         /// <summary>
-        /// Clears only items; the static category map keeps its lists.
+        /// Clears items and the static category map.
         /// </summary>
         public override void Release()
         {
-            
+            crmConditionTabTable.Clear();
             items.Clear();
         }
     }

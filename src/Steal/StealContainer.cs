@@ -34,7 +34,7 @@ namespace Evdebex.Steal
     public class StealTable : BaseTable<int, StealData, StealContainer, StealTable>
     {
         /// <summary>
-        /// Static and never cleared by Release, so a second Build appends the levels again.
+        /// Static; Release empties it with items, so a second Build holds only its own levels.
         /// </summary>
         private static List<int> keyList = new List<int>();
 
@@ -70,6 +70,7 @@ namespace Evdebex.Steal
         public override void Release()
         {
             items.Clear();
+            keyList.Clear();
         }
 
         /// <summary>

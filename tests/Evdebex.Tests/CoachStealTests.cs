@@ -65,6 +65,11 @@ namespace Evdebex.Tests
             Assert.Equal(2500, table.GetStealableGoldNPC(7));
             Assert.Equal(600, table.GetStealableGoldMIN(20));
             Assert.Equal(0, table.GetStealableGoldPC(0));
+
+            table.Release();
+            string message = string.Empty;
+            Assert.True(table.Load(Tables.FolderWith("StealTable.xml", "<StealTable><StealData><Data LEVEL=\"1\" PC_STEALABLE_GOLD=\"1000\"/><Data LEVEL=\"10\"/></StealData></StealTable>"), UsingFlags.Server, ref message, true), message);
+            Assert.Equal(1000, table.GetStealableGoldPC(7));
         }
     }
 }

@@ -44,10 +44,10 @@ namespace Evdebex.Tests
         [Fact]
         public void CrmConditionsMatchAnExactValueOrARangeWithinTheirTiers()
         {
+            Tables.Load<CRMConditionTable, int, CRMConditionData, CRMConditionContainer>();
             var table = Tables.Load<CRMConditionTable, int, CRMConditionData, CRMConditionContainer>();
-            // The category map is static and outlives Release, so an earlier load may repeat rows.
-            Assert.All(table.GetCRMConditionData(CRMConditionCategory.None, 1, 3), c => Assert.Equal(6001, c.ProductID));
-            Assert.All(table.GetCRMConditionData(CRMConditionCategory.None, 4, 20), c => Assert.Equal(6002, c.ProductID));
+            Assert.Equal(6001, Assert.Single(table.GetCRMConditionData(CRMConditionCategory.None, 1, 3)).ProductID);
+            Assert.Equal(6002, Assert.Single(table.GetCRMConditionData(CRMConditionCategory.None, 4, 20)).ProductID);
             Assert.NotEmpty(table.GetCRMConditionData(CRMConditionCategory.None, 4, 10));
             Assert.Empty(table.GetCRMConditionData(CRMConditionCategory.None, 5, 15));
             Assert.Null(table.GetCRMConditionData((CRMConditionCategory)7, 1));
