@@ -29,7 +29,7 @@ namespace Evdebex.Storytelling
     }
 
     /// <summary>
-    /// Walks one story's nodes in order. The list is shared with the table, not copied.
+    /// Walks one story's nodes in order, over its own copy of the table's list.
     /// </summary>
     public class Storytelling
     {
@@ -51,7 +51,7 @@ namespace Evdebex.Storytelling
 
         public Storytelling(List<StorytellingNode> newNodeList)
         {
-            storytellingNodes = newNodeList;
+            storytellingNodes = newNodeList == null ? null : new List<StorytellingNode>(newNodeList);
             currentNodeIndex = 0;
         }
 
@@ -73,8 +73,7 @@ namespace Evdebex.Storytelling
         {
             if(storytellingNodes != null)
             {
-                // Clears the list held by the table too, so the built story data for this ID is
-                // emptied for every later caller.
+                // Clears only this walker's copy; the table keeps the story.
                 storytellingNodes.Clear();
             }
 
@@ -279,8 +278,6 @@ namespace Evdebex.Storytelling
             List<StorytellingNode> storytellingNodeList = GetStorytellingNodeList(storytellingId);
             if(storytellingNodeList != null && storytellingNodeList.Count > 0)
             {
-                // The node list is handed over as-is; calling Reset on the result empties the
-                // table's data.
                 return new Storytelling(storytellingNodeList);
             }
 

@@ -51,6 +51,8 @@ namespace Evdebex.Tests
             Assert.Equal("Story_7_1", story.GetCurrentNode().storytellingDataList[0].DescriptionID);
             story.OnNext();
             Assert.Null(story.GetCurrentNode());
+            story.Reset();
+            Assert.Equal(2, table.CreateStorytelling(7).GetCurrentNode().storytellingDataList.Count);
 
             Assert.Equal("Lobby", table.GetStorytellingEndMove(7));
             Assert.Null(table.GetStorytellingEndMove(8));
