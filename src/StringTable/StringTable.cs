@@ -185,6 +185,10 @@ namespace Evdebex.StringTable
         /// <returns></returns>
         public string GetItem(string stringId, LangId language)
         {
+            // None falls back to en_US, as in IsExist.
+            if (language == LangId.None)
+                language = LangId.en_US;
+
             // The existence check runs before the override hook, so an edited string only shows
             // for IDs already present in the table.
             if (!IsExist(stringId, language))

@@ -31,11 +31,12 @@ namespace Evdebex.Tests
         }
 
         [Fact]
-        public void NoneMeansEnglishForIsExistAndTheCurrentLanguageForTryGetItem()
+        public void NoneMeansEnglishForIsExistAndGetItemButTheCurrentLanguageForTryGetItem()
         {
             var table = LoadStrings();
             StringTable.StringTable.Language = LangId.ko_KR;
             Assert.True(table.IsExist("Common_TwoLines", LangId.None));
+            Assert.Equal("first\nsecond", table.GetItem("Common_TwoLines", LangId.None));
             string value;
             Assert.False(table.TryGetItem("Common_TwoLines", out value, LangId.None));
         }
