@@ -293,13 +293,13 @@ namespace Evdebex.MatchBot
             try
             {
                 pivot = FindPivot(ntrophy);
-                int end = pivot;
+                int end = pivot++;
                 // Walks outward from the pivot, one bot below and one above per pass, so the
                 // closest trophies come first; the list stops growing at maxPlayerList entries.
                 for (int i = 0; i < SearchBotList.Count; i++)
                 {
-                    // pivot is decremented before use, so the pivot entry itself is never added
-                    // from this side; only the upward side can reach index end + 1.
+                    // pivot starts one past the pivot entry and is decremented before use, so the
+                    // first downward pick is the pivot entry itself.
                     if (0 < pivot)
                     {
                         --pivot;

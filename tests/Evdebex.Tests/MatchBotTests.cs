@@ -88,7 +88,7 @@ namespace Evdebex.Tests
             var users = new List<SearchUserProfile>();
             table.PickBotData(300, ref users);
             int max = (int)ConstantTable.Items[ConstantsType.MinSearchMember] + (int)ConstantTable.Items[ConstantsType.MinSearchBot];
-            Assert.Equal(new long[] { 10001, 10003 }.Take(max), users.Select(u => u.MemberIdx));
+            Assert.Equal(new long[] { 10002, 10003, 10001 }.Take(max), users.Select(u => u.MemberIdx));
         }
 
         [Fact]
