@@ -105,7 +105,7 @@ namespace Evdebex.GameItem
 
         /// <summary>
         /// Level indexes start at 1, so index 1 reads OptionValues[0]. An out-of-range index,
-        /// including 0, returns 0.
+        /// including 0, returns 0; a value list that does not parse throws.
         /// </summary>
         public int GetValueFromLevelIndex(int levelIndex)
         {
@@ -113,7 +113,7 @@ namespace Evdebex.GameItem
             {
                 return OptionValues[levelIndex - 1];
             }
-            catch (Exception)
+            catch (ArgumentOutOfRangeException)
             {
                 return 0;
             }
@@ -144,6 +144,7 @@ namespace Evdebex.GameItem
                     }
                     catch (Exception e)
                     {
+                        _values = null;
                         StringBuilder sb = new StringBuilder();
                         sb.AppendLine("[GearOption] Parsing Error: OptionValues");
                         sb.AppendFormat(" * ID: {0}\n", ID);

@@ -96,6 +96,7 @@ namespace Evdebex.GearPreset
                     }
                     catch (Exception ex)
                     {
+                        _optionGroupIds = null;
                         var sb = new StringBuilder();
                         sb.AppendLine("[GearsPresetTable] Parsing Error: OptionGroupID");
                         sb.AppendFormat(" * Preset ID: {0}\n", PresetID);
@@ -120,8 +121,6 @@ namespace Evdebex.GearPreset
 
                 if (_optionIds == null)
                 {
-                    // The list is cached before parsing, so after a failure the next read returns
-                    // the partial list instead of throwing again.
                     _optionIds = new List<int>();
 
                     try
@@ -139,7 +138,8 @@ namespace Evdebex.GearPreset
                     }
                     catch
                     {
-                        
+                        _optionIds = null;
+                        throw;
                     }
                 }
 
@@ -177,6 +177,7 @@ namespace Evdebex.GearPreset
                     }
                     catch (Exception ex)
                     {
+                        _optionLevels = null;
                         var sb = new StringBuilder();
                         sb.AppendLine("[GearsPresetTable] Parsing Error: OptionLvSet");
                         sb.AppendFormat(" * Preset ID: {0}\n", PresetID);
