@@ -51,7 +51,7 @@ namespace Evdebex.Tutorial
                 }
             }
 
-            // Trigger, indicator set and indicator item IDs must be unique. The first duplicate
+            // Trigger, indicator set and indicator item IDs and indicator set orders must be unique. The first duplicate
             // stops the build, and any rows added before it stay in the maps.
             foreach (TutorialDataTrigger triggerData in container.TutorialTriggerList)
             {
@@ -69,17 +69,15 @@ namespace Evdebex.Tutorial
 
             foreach (IndicatorSetData indicatorData in container.IndicatorSetList)
             {
-                if (indicatorSetData.ContainsKey(indicatorData.IndicatorSetID) == false)
+                if (indicatorSetData.ContainsKey(indicatorData.IndicatorSetID) == false && indicatorIteOrder.ContainsKey(indicatorData.Order) == false)
                 {
                     indicatorSetData.Add(indicatorData.IndicatorSetID, indicatorData);
-                    // Dictionary.Add throws on a repeated key, so two indicator sets with the same
-                    // Order throw out of Build rather than adding a failure message.
                     indicatorIteOrder.Add(indicatorData.Order, indicatorData.IndicatorSetID);
                 }
                 else
                 {
                     message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    message += string.Format("  [Cause: IndicatorSetList itemID:{0} is Duplicate!]\n", indicatorData.IndicatorSetID);
+                    message += string.Format("  [Cause: IndicatorSetList itemID:{0} or Order:{1} is Duplicate!]\n", indicatorData.IndicatorSetID, indicatorData.Order);
                     return false;
                 }
             }
