@@ -336,7 +336,7 @@ namespace Evdebex.Common
 		public static int GetAcquireTP(Coach.CoachStatus status)
 		{
 			System.Random rand = new System.Random();
-			int rate = rand.Next(1, 100);
+			int rate = rand.Next(1, 101);
 			Coach.Coach coach = BaseTable<int, CoachItemData,CoachContainer,CoachTable>.Instance.GetCoach(status.Coach_ID);
 
 			return coach.TrainingMinTP * ((rate <= coach.TP_Effi_HD) ? coach.TrainingMaxTP : 1);
