@@ -20,21 +20,21 @@ namespace Evdebex.Clan
         /// Slot values are kept in ev_int fields and converted on every get and set.
         /// </summary>
         [DatabaseColumn(1), JsonAttrib(Name = "SlotIdx_1")]
-        public int ClanSkillSlot_1 { get { return (int)_ClanSkillSlot_1; } set { _ClanSkillSlot_1 = (ev_int)value; } }
+        public int ClanSkillSlot_1 { get { return _ClanSkillSlot_1; } set { _ClanSkillSlot_1 = value; } }
 
         /// <summary>
         /// 클랜 팔로잉 슬롯 2
         /// </summary>
         protected ev_int _ClanSkillSlot_2;
         [DatabaseColumn(2), JsonAttrib(Name = "SlotIdx_2")]
-        public int ClanSkillSlot_2 { get { return (int)_ClanSkillSlot_2; } set { _ClanSkillSlot_2 = (ev_int)value; } }
+        public int ClanSkillSlot_2 { get { return _ClanSkillSlot_2; } set { _ClanSkillSlot_2 = value; } }
 
         /// <summary>
         /// 클랜 팔로잉 슬롯 3
         /// </summary>
         protected ev_int _ClanSkillSlot_3;
         [DatabaseColumn(3), JsonAttrib(Name = "SlotIdx_3")]
-        public int ClanSkillSlot_3 { get { return (int)_ClanSkillSlot_3; } set { _ClanSkillSlot_3 = (ev_int)value; } }
+        public int ClanSkillSlot_3 { get { return _ClanSkillSlot_3; } set { _ClanSkillSlot_3 = value; } }
 
         /// <summary>
         /// 클랜 슬롯 개방 개수
@@ -44,7 +44,7 @@ namespace Evdebex.Clan
         /// Open slot count decides how many slots GetClanSkillSlotList returns.
         /// </summary>
         [DatabaseColumn(4), JsonAttrib(Name = "OpenSlotCount")]
-        public byte OpenSlotCount { get { return (byte)_OpenSlotCount; } set { _OpenSlotCount = (ev_byte)value; } }
+        public byte OpenSlotCount { get { return _OpenSlotCount; } set { _OpenSlotCount = value; } }
 
         /// <summary>
         /// 클랜 스킬 슬롯 리스트 받기

@@ -39,7 +39,7 @@ namespace Evdebex.Common
 						MainOptionType reqBonusType = (MainOptionType)opt.paramInt;
 						if (MainOptionType.ANY == reqBonusType || targetGloveData.mainOptionType == reqBonusType)
 						{
-							gloveLevelUpExp *= 1 + (decimal)opt.GetValueFromLevelIndex(materialGlove.level) * (decimal)0.01;
+							gloveLevelUpExp *= 1 + opt.GetValueFromLevelIndex(materialGlove.level) * (decimal)0.01;
 							break;
 						}
 					}
@@ -51,7 +51,7 @@ namespace Evdebex.Common
 			MainOptionType materialType = GameItemTable.Instance.GetGear(materialGlove.id).mainOptionType;
 			if (targetType == materialType)
 			{
-				gloveLevelUpExp *= 1 + (decimal)(int)BaseTable<ConstantsType, double>.Items[ConstantsType.SameTypeExpBonus] * (decimal)0.01;
+				gloveLevelUpExp *= 1 + (int)BaseTable<ConstantsType, double>.Items[ConstantsType.SameTypeExpBonus] * (decimal)0.01;
 			}
 
 			//고유강화 ID가 같으면 경험치 보정
@@ -60,7 +60,7 @@ namespace Evdebex.Common
 			int matUpgradeID = GameItemTable.Instance.GetGear(materialGlove.id).UniqueUpgradeID;
 			if (targetUpgradeID==matUpgradeID)
 			{
-				gloveLevelUpExp *= 1 + (decimal)(int)BaseTable<ConstantsType, double>.Items[ConstantsType.UniqueUpgradeIDExpBonus] * (decimal)0.01;
+				gloveLevelUpExp *= 1 + (int)BaseTable<ConstantsType, double>.Items[ConstantsType.UniqueUpgradeIDExpBonus] * (decimal)0.01;
 			}
 
 
@@ -69,13 +69,13 @@ namespace Evdebex.Common
 
 		public static decimal GetGloveLevelUpPrice(GearItem targetGlove, GearItem materialGlove)
 		{
-			decimal gloveLevelUpPrice = (decimal)GearUpgradeTable.Instance.GetUpgradePrice(targetGlove, materialGlove);
+			decimal gloveLevelUpPrice = GearUpgradeTable.Instance.GetUpgradePrice(targetGlove, materialGlove);
 
 			for (int j = 0; j < materialGlove.Options.Count; j++)
 			{
 				GearOption opt = materialGlove.Options[j];
 				if (opt != null && GearOptionType.GLOVE_LEVELUP_PRICE_BONUS == opt.Type)
-					return gloveLevelUpPrice - gloveLevelUpPrice * (decimal)opt.GetValueFromLevelIndex(materialGlove.level) * (decimal)0.01;				
+					return gloveLevelUpPrice - gloveLevelUpPrice * opt.GetValueFromLevelIndex(materialGlove.level) * (decimal)0.01;				
 			}
 			return gloveLevelUpPrice;
 		}
@@ -153,7 +153,7 @@ namespace Evdebex.Common
         /// </summary>
         public static int GetGearCurMaxUpgradeLevel(GearItem gear)
         {
-            return (int)(int)BaseTable<ConstantsType, double>.Items[ConstantsType.GearDefaultMaxLV] + (gear.Rarity - 1) * (int)BaseTable<ConstantsType, double>.Items[ConstantsType.GearUpgradeAddMaxLV];
+            return (int)BaseTable<ConstantsType, double>.Items[ConstantsType.GearDefaultMaxLV] + (gear.Rarity - 1) * (int)BaseTable<ConstantsType, double>.Items[ConstantsType.GearUpgradeAddMaxLV];
         }
 		
 		/// <summary>
@@ -265,9 +265,9 @@ namespace Evdebex.Common
 			try
 			{
 				int rockCount = 0;
-				foreach(var gloveKey in Enum.GetValues(typeof(GloveFixedOption)))
+				foreach(GloveFixedOption gloveKey in Enum.GetValues(typeof(GloveFixedOption)))
 				{
-					if ((GloveFixedOption)gloveKey != GloveFixedOption.NONE && ( (fixedOption & (GloveFixedOption)gloveKey) == (GloveFixedOption)gloveKey ))
+					if (gloveKey != GloveFixedOption.NONE && ( (fixedOption & gloveKey) == gloveKey ))
 						rockCount ++;
 				}
 
@@ -284,7 +284,7 @@ namespace Evdebex.Common
 		// R->D
 		public static int GetCurrencyExchangeDiaCost(int itemPrice)
 		{
-			return (int)MathExt.RoundUp( Math.Max( itemPrice * (double)BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.CurrencyExchangeDiaHandler), 0));
+			return (int)MathExt.RoundUp( Math.Max( itemPrice * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.CurrencyExchangeDiaHandler), 0));
 		}
 
 
@@ -619,7 +619,7 @@ namespace Evdebex.Common
 				case StatType.COMBINATION_GROUP:
 				case StatType.SPEED_GROUP:
 				case StatType.HEALTH_GROUP:
-					return (long)level;
+					return level;
 			}
 			return 0;
 		}
@@ -669,7 +669,7 @@ namespace Evdebex.Common
 				case StatType.COMBINATION_GROUP:
 				case StatType.SPEED_GROUP:
 				case StatType.HEALTH_GROUP:
-					return (long)level;
+					return level;
 			}
 			return 0;
 		}
@@ -934,7 +934,7 @@ namespace Evdebex.Common
         {
 			// 목표 승률
 			double targetWinRate = BaseTable<ConstantsType, double>.Items[ConstantsType.TargetWinRate];
-			double currentWinRate = (winCount + loseCount) == 0 ? 0 : (float)winCount / (float)(winCount + loseCount) * 100;
+			double currentWinRate = (winCount + loseCount) == 0 ? 0 : (float)winCount / (winCount + loseCount) * 100;
 
 			double lastUserStat = 0;
 			if (targetWinRate > currentWinRate)
@@ -956,7 +956,7 @@ namespace Evdebex.Common
 
 		public static short GetMaxStatRange(bool lastPlayResult, long lastPlayUserStat, int winCount, int loseCount, int searchCount, long myAllStat)
 		{
-			double currentWinRate = (winCount + loseCount) == 0 ? 0 : (float)winCount / (float)(winCount + loseCount) * 100;
+			double currentWinRate = (winCount + loseCount) == 0 ? 0 : (float)winCount / (winCount + loseCount) * 100;
 
 			// 목표 승률
 			double targetWinRate = BaseTable<ConstantsType, double>.Items[ConstantsType.TargetWinRate];
@@ -1059,7 +1059,7 @@ namespace Evdebex.Common
 			ExtraIncomeLevelData extraIncomeTable = BaseTable<int, ExtraIncomeLevelData, ExtraIncomeContainer, ExtraIncomeTable>.Instance.GetExtraIncome(userLevel);
 			if (null != extraIncomeTable)
 			{
-				periodTime = (float)(extraIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetAlbaTimeRate()));
+				periodTime = (extraIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetAlbaTimeRate()));
 			}
 			return periodTime;
 		}
@@ -1075,7 +1075,7 @@ namespace Evdebex.Common
 			BlackGoldIncomeLevelData blackGoldIncomeTable = BaseTable<int, BlackGoldIncomeLevelData, BlackGoldIncomeContainer, BlackGoldIncomeTable>.Instance.GetBlackGoldIncome(clanLevel);
 			if (null != blackGoldIncomeTable)
 			{
-				periodTime = (float)(blackGoldIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetClanAlbaTimeRate()));
+				periodTime = (blackGoldIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetClanAlbaTimeRate()));
 			}
 			return periodTime;
 		}
@@ -1091,7 +1091,7 @@ namespace Evdebex.Common
 			int time = 0;
 			if (null != skillAbilityItemData)
 			{
-				time = (int)MathExt.RoundUp(skillAbilityItemData.UpgradeSeconds * (1f / (float)BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetSkillUpgradeTimeRate(skillId)));
+				time = (int)MathExt.RoundUp(skillAbilityItemData.UpgradeSeconds * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetSkillUpgradeTimeRate(skillId)));
 			}
 			return time;
 		}

@@ -117,7 +117,7 @@ namespace Evdebex.GameItem
 
                 case GearOptionType.SKILL:
                     {
-                        SkillItemData item = SkillTable.Instance.Get(int.Parse(optionParam)) as SkillItemData;
+                        SkillItemData item = SkillTable.Instance.Get(int.Parse(optionParam));
                         if (item != null)
                         {
                             return Evdebex.StringTable.StringTable.Instance.GetItem(item.Name);

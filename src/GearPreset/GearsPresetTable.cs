@@ -211,9 +211,9 @@ namespace Evdebex.GearPreset
 
             for (int i = 0; OptionGroupIds != null && i < OptionGroupIds.Count; i++)
             {
-                // A group whose first entry has GroupType 1 always goes to Option4, replacing any
+                // A group whose first entry is SPECIAL always goes to Option4, replacing any
                 // earlier one; an unknown group id throws here.
-                if(1 == (int)GearOptionTable.Items[OptionGroupIds[i]].First().Value.GroupType)
+                if(GearOptionGroupType.SPECIAL == GearOptionTable.Items[OptionGroupIds[i]].First().Value.GroupType)
                 {
                     // OptionIds[i] must exist for each group index; a shorter OptionIds list
                     // throws.

@@ -83,7 +83,7 @@ namespace Evdebex.Shop
                 // If every matching rate is 0, sumRate is 0 and the float division yields NaN
                 // instead of throwing.
                 if(tier == data.BuyTier && itemid == data.ProductID)
-                    return (float)data.Rate / (float)sumRate * 100f;
+                    return (float)data.Rate / sumRate * 100f;
             }
             return 0f;
         }
