@@ -694,7 +694,6 @@ namespace Evdebex.Common
 					if (opt.paramInt != null)
 					{
 
-						StatType type = (StatType)opt.paramInt;
 						if (index == 0)
 						{
 							totalUserStat += Math.Max(0, opt.GetValueFromLevelIndex(index));
@@ -725,7 +724,6 @@ namespace Evdebex.Common
 						int index = item.GetOptionLevelIndex(opt);
 						if (opt.paramInt != null)
 						{
-							StatType type = (StatType)opt.paramInt;
 							if (index == 0)
 							{
 								totalUserStat += Math.Max(0, opt.GetValueFromLevelIndex(index));

@@ -66,10 +66,8 @@ namespace Evdebex.GameItem
         /// </summary>
         private bool Build(ref string message, List<GameItemData> list)
         {
-            foreach (var value in list)
+            foreach (var item in list)
             {
-                GameItemData item = value;
-
                 if (items.ContainsKey(item.itemID))
                 {
                     message += string.Format("Build Failed : GameItemTable\n");
@@ -97,7 +95,7 @@ namespace Evdebex.GameItem
                 // GEAR would make the cast yield null and the next line would throw.
                 if (item.category == GameItemCategory.GEAR)
                 {
-                    GearItemData gear = value as GearItemData;
+                    GearItemData gear = item as GearItemData;
                     if (GloveMaxRarity < gear.rarity)
                         GloveMaxRarity = gear.rarity;
                 }

@@ -33,7 +33,7 @@ namespace Evdebex.GameItem
                 {
                     // Forces OptionValues to parse now, so bad data fails the build instead of
                     // failing at runtime.
-                    var pase = item.OptionValues; // 값을 파싱 할수 있는지 확인
+                    _ = item.OptionValues; // 값을 파싱 할수 있는지 확인
                 }
                 catch(Exception)
                 {
