@@ -45,12 +45,12 @@ namespace Evdebex.Coach
                 // ID counts as a duplicate.
                 var dataChecker = new Dictionary<int, CoachItemData>();
 
-                var duplicatedPitchers = new List<int>();
+                var duplicatedCoachIds = new List<int>();
 
                 foreach (var data in container.Coaches)
                 {
                     if (dataChecker.ContainsKey(data.Coach_ID))
-                        duplicatedPitchers.Add(data.Coach_ID);
+                        duplicatedCoachIds.Add(data.Coach_ID);
                     else
                         dataChecker.Add(data.Coach_ID, data);
                 }
@@ -66,10 +66,10 @@ namespace Evdebex.Coach
 
                 // Both checks report before returning, so one message can list duplicates and
                 // orphaned stats together.
-                if (duplicatedPitchers.Count > 0)
+                if (duplicatedCoachIds.Count > 0)
                 {
                     message += string.Format("Build Failed : {0}\n", XmlFileName);
-                    foreach (int duplicated in duplicatedPitchers)
+                    foreach (int duplicated in duplicatedCoachIds)
                         message += string.Format("  [Cause: Coach_ID:{0} is Duplicate!]\n", duplicated);
                 }
 
@@ -82,7 +82,7 @@ namespace Evdebex.Coach
 
                 // A failed check returns before Coaches is rebuilt, so the table built by the
                 // previous successful run stays in place.
-                if (duplicatedPitchers.Count > 0 || abandonedStats.Count > 0)
+                if (duplicatedCoachIds.Count > 0 || abandonedStats.Count > 0)
                     return false;
             }
             

@@ -264,15 +264,15 @@ namespace Evdebex.Common
 								string.Format("GloveOptionChange_Rarity_{0}", targetGloveData.rarity) ;
 			try
 			{
-				int rockCount = 0;
+				int lockCount = 0;
 				foreach(GloveFixedOption gloveKey in Enum.GetValues(typeof(GloveFixedOption)))
 				{
 					if (gloveKey != GloveFixedOption.NONE && ( (fixedOption & gloveKey) == gloveKey ))
-						rockCount ++;
+						lockCount ++;
 				}
 
 				cost = BaseTable<ConstantsType, double>.Instance.Get((ConstantsType)Enum.Parse(typeof(ConstantsType), rarityKey));
-				cost *= ( (rockCount * 3) + 1 );
+				cost *= ( (lockCount * 3) + 1 );
 			}
 			catch (Exception)
 			{
@@ -584,8 +584,8 @@ namespace Evdebex.Common
 					double powerHookIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
 					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerHook) * (powerHookIndex - handler));
 				case StatType.POWER_UPPERCUT:
-					double poweUpperIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
-					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerUppercut) * (poweUpperIndex - handler));
+					double powerUppercutIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
+					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerUppercut) * (powerUppercutIndex - handler));
 
 				
 				case StatType.HEALTH:
@@ -594,9 +594,9 @@ namespace Evdebex.Common
 
 				// 회복력만 소수!
 				case StatType.RECOVERY:
-					float offensiveRecorvery = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.ExpressCalculationHD_Recovery];
+					float recoveryHandler = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.ExpressCalculationHD_Recovery];
 					float defaultRecovery = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.DefaultLv_Value_Recovery];
-					return (long)MathExt.RoundDown(defaultRecovery+(defaultRecovery*level*offensiveRecorvery));
+					return (long)MathExt.RoundDown(defaultRecovery+(defaultRecovery*level*recoveryHandler));
 
 				// 이하는 단순 Lv  * 6
 				case StatType.RESIST_JAB:
@@ -635,8 +635,8 @@ namespace Evdebex.Common
 					double powerHookIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
 					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerHook) * (powerHookIndex - handler));
 				case StatType.POWER_UPPERCUT:
-					double poweUpperIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
-					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerUppercut) * (poweUpperIndex - handler));
+					double powerUppercutIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Power)) + 1;
+					return (long)MathExt.RoundDown(BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.DefaultLv_Value_PowerUppercut) * (powerUppercutIndex - handler));
 								
 				case StatType.HEALTH:
 					double healthIndex = ((level) * BaseTable<ConstantsType, double>.Instance.Get(ConstantsType.ExpressCalculationHD_Health)) + 1;
@@ -644,8 +644,8 @@ namespace Evdebex.Common
 								
 				// 회복력만 소수!
 				case StatType.RECOVERY:
-					float offensiveRecorvery = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.ExpressCalculationHD_Recovery];
-					double profilerecovery = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.DefaultLv_Value_Recovery] * level * offensiveRecorvery;
+					float recoveryHandler = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.ExpressCalculationHD_Recovery];
+					double profilerecovery = (float)BaseTable<ConstantsType, double>.Instance[ConstantsType.DefaultLv_Value_Recovery] * level * recoveryHandler;
 					return (long)MathExt.RoundDown(profilerecovery);
 
 				// 이하는 단순 Lv  * 6
@@ -860,10 +860,10 @@ namespace Evdebex.Common
 		public static double CalcWinLeaderScore(int winnerScore, int loseScore)
 		{
 			double minWinLeaderScore = BaseTable<ConstantsType, double>.Items[ConstantsType.BaseTrophy];
-			double maxBounsScore = BaseTable<ConstantsType, double>.Items[ConstantsType.BonusTrophy];
-			double divideHanlder = BaseTable<ConstantsType, double>.Items[ConstantsType.BonusTrophyRange];
+			double maxBonusScore = BaseTable<ConstantsType, double>.Items[ConstantsType.BonusTrophy];
+			double divideHandler = BaseTable<ConstantsType, double>.Items[ConstantsType.BonusTrophyRange];
 
-			return Math.Max(minWinLeaderScore + MathExt.RoundDown((Math.Min(maxBounsScore, minWinLeaderScore) / Math.Max(divideHanlder, 1)) * Math.Min(Math.Max(loseScore - winnerScore, -1 * divideHanlder), divideHanlder)), 0);
+			return Math.Max(minWinLeaderScore + MathExt.RoundDown((Math.Min(maxBonusScore, minWinLeaderScore) / Math.Max(divideHandler, 1)) * Math.Min(Math.Max(loseScore - winnerScore, -1 * divideHandler), divideHandler)), 0);
 		}
 
 		public static double CalcLeaderScore(bool isWin, bool isAttackMatch, int pcLeaderScore, int npcLeaderScore, double pcTotalStat, double npcTotalStat, int winningStreak, double matchResultScore, bool isRankerMatch = false /*BMS-3478*/)
@@ -1054,10 +1054,10 @@ namespace Evdebex.Common
 		public static float CalNextPeriodMins(int userLevel)
 		{
 			float periodTime = 0;
-			ExtraIncomeLevelData extraIncomeTable = BaseTable<int, ExtraIncomeLevelData, ExtraIncomeContainer, ExtraIncomeTable>.Instance.GetExtraIncome(userLevel);
-			if (null != extraIncomeTable)
+			ExtraIncomeLevelData extraIncomeLevel = BaseTable<int, ExtraIncomeLevelData, ExtraIncomeContainer, ExtraIncomeTable>.Instance.GetExtraIncome(userLevel);
+			if (null != extraIncomeLevel)
 			{
-				periodTime = (extraIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetAlbaTimeRate()));
+				periodTime = (extraIncomeLevel.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetAlbaTimeRate()));
 			}
 			return periodTime;
 		}
@@ -1070,10 +1070,10 @@ namespace Evdebex.Common
 		public static float CalNextBlackGoldBonusMins(int clanLevel)
 		{
 			float periodTime = 0;
-			BlackGoldIncomeLevelData blackGoldIncomeTable = BaseTable<int, BlackGoldIncomeLevelData, BlackGoldIncomeContainer, BlackGoldIncomeTable>.Instance.GetBlackGoldIncome(clanLevel);
-			if (null != blackGoldIncomeTable)
+			BlackGoldIncomeLevelData blackGoldIncomeLevel = BaseTable<int, BlackGoldIncomeLevelData, BlackGoldIncomeContainer, BlackGoldIncomeTable>.Instance.GetBlackGoldIncome(clanLevel);
+			if (null != blackGoldIncomeLevel)
 			{
-				periodTime = (blackGoldIncomeTable.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetClanAlbaTimeRate()));
+				periodTime = (blackGoldIncomeLevel.RewardPeriod * (1f / BaseTable<int, GameCustomData.GameCustomData,GameCustomContainer,GameCustomTable>.Instance.GetClanAlbaTimeRate()));
 			}
 			return periodTime;
 		}
@@ -1094,17 +1094,17 @@ namespace Evdebex.Common
 			return time;
 		}
 
-		public static int GetCostumeSetMaxExp(byte rairity, byte level)
+		public static int GetCostumeSetMaxExp(byte rarity, byte level)
 		{			
 			int maxExp = 0;
-			CostumeSetTable.Instance.GetMaxExp(rairity, level, out maxExp);            
+			CostumeSetTable.Instance.GetMaxExp(rarity, level, out maxExp);            
 
 			return maxExp;
 		}
-		public static int GetCostumeSetUpgradePrice(byte rairity, byte level)
+		public static int GetCostumeSetUpgradePrice(byte rarity, byte level)
 		{
 			int price = 0;
-			CostumeSetTable.Instance.GetCashLevelUpPrice(rairity, level, out price);
+			CostumeSetTable.Instance.GetCashLevelUpPrice(rarity, level, out price);
 
 			return price;
 		}

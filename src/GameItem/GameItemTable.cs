@@ -56,7 +56,7 @@ namespace Evdebex.GameItem
             result &= Build(ref message, gearList.ConvertAll(new Converter<GearItemData, GameItemData>(delegate (GearItemData glove) { return glove; })));
             result &= Build(ref message, consumeList.ConvertAll(new Converter<ConsumeItemData, GameItemData>(delegate (ConsumeItemData consume) { return consume; })));
             result &= Build(ref message, costumeList.ConvertAll(new Converter<CostumeItemData, GameItemData>(delegate (CostumeItemData costume) { return costume; })));
-            result &= Build(ref message, materialList.ConvertAll(new Converter<GearMaterialData, GameItemData>(delegate (GearMaterialData costume) { return costume; })));
+            result &= Build(ref message, materialList.ConvertAll(new Converter<GearMaterialData, GameItemData>(delegate (GearMaterialData material) { return material; })));
             return result;
         }
 

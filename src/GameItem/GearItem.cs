@@ -29,7 +29,7 @@ namespace Evdebex.GameItem
         protected ev_byte _Option3_LvIdx = 0;
         protected ev_long _Option4_ID = 0;
         protected ev_byte _Option4_LvIdx = 0;
-        protected ev_bool _NorMaterial = false;
+        protected ev_bool _NotMaterial = false;
         
         /// <summary>
         /// -1 means not looked up yet. It is filled on first read of Rarity.
@@ -138,15 +138,14 @@ namespace Evdebex.GameItem
         }
 
         /// <summary>
-        /// The backing field is _NorMaterial and the JSON name is "NotMaterial". Keep the attribute
-        /// names as they are, because they must match the stored data.
+        /// Keep the attribute names as they are, because they must match the stored data.
         /// </summary>
         [DatabaseColumn(15)]
         [JsonAttrib(Name = "NotMaterial")]
         public bool NotMaterial
         {
-            get { return _NorMaterial; }
-            set { _NorMaterial = value; }
+            get { return _NotMaterial; }
+            set { _NotMaterial = value; }
         }
 
         [DatabaseColumn(16)]

@@ -186,20 +186,20 @@ namespace Evdebex.GameItem
         public static void ParseOptionId(long source ,out int optionGroup, out int optionId)
         {
             Byte[] sourceBytes = BitConverter.GetBytes(source);
-            Byte[] optionGruopBytes = new Byte[4];
+            Byte[] optionGroupBytes = new Byte[4];
             Byte[] optionIdBytes = new Byte[4];
 
-            optionGruopBytes[0] = sourceBytes[0];
-            optionGruopBytes[1] = sourceBytes[1];
-            optionGruopBytes[2] = sourceBytes[2];
-            optionGruopBytes[3] = sourceBytes[3];
+            optionGroupBytes[0] = sourceBytes[0];
+            optionGroupBytes[1] = sourceBytes[1];
+            optionGroupBytes[2] = sourceBytes[2];
+            optionGroupBytes[3] = sourceBytes[3];
 
             optionIdBytes[0] = sourceBytes[4];
             optionIdBytes[1] = sourceBytes[5];
             optionIdBytes[2] = sourceBytes[6];
             optionIdBytes[3] = sourceBytes[7];
 
-            optionGroup = BitConverter.ToInt32(optionGruopBytes, 0);
+            optionGroup = BitConverter.ToInt32(optionGroupBytes, 0);
             optionId = BitConverter.ToInt32(optionIdBytes, 0);
         }
 

@@ -478,23 +478,23 @@ namespace Evdebex.MatchBot
                 throw new Exception("GetBotProfileData not found bot data : " + BotIdx); 
             }
             
-            MatchBotData m_pickedData = items[BotIdx];
+            MatchBotData botData = items[BotIdx];
             pickedData.userprofiledata=new MatchProfileData();
-            pickedData.userprofiledata.userName=m_pickedData.Name;
-            pickedData.userprofiledata.level=(short)m_pickedData.Level;
+            pickedData.userprofiledata.userName=botData.Name;
+            pickedData.userprofiledata.level=(short)botData.Level;
             pickedData.userprofiledata.exp=0;
-            pickedData.userprofiledata.Country=m_pickedData.NationailityType;
-            pickedData.userprofiledata.userMemo=m_pickedData.ProfileData_Message;
-            pickedData.userprofiledata.Division= m_pickedData._divisionGrade;
-            pickedData.userprofiledata.DivisionScore = m_pickedData._leaderScore;
+            pickedData.userprofiledata.Country=botData.NationailityType;
+            pickedData.userprofiledata.userMemo=botData.ProfileData_Message;
+            pickedData.userprofiledata.Division= botData._divisionGrade;
+            pickedData.userprofiledata.DivisionScore = botData._leaderScore;
 
-            pickedData.userVip = m_pickedData.viplist;
-            pickedData.gloves = m_pickedData.gearitemlist;
-            pickedData.gearSlot = m_pickedData.gearSlotlist;
-            pickedData.costumeList = m_pickedData.costumes;
-            pickedData.statList = m_pickedData.statList;
-            pickedData.skillSlotItemList = m_pickedData.skillslotlist;
-            pickedData.skillItemList = m_pickedData.skills;
+            pickedData.userVip = botData.viplist;
+            pickedData.gloves = botData.gearitemlist;
+            pickedData.gearSlot = botData.gearSlotlist;
+            pickedData.costumeList = botData.costumes;
+            pickedData.statList = botData.statList;
+            pickedData.skillSlotItemList = botData.skillslotlist;
+            pickedData.skillItemList = botData.skills;
         }
 
         public int GetTotalStatLevel(int botIdx)

@@ -187,9 +187,9 @@ namespace Evdebex.SuperRich
 
 				// If a mission Id repeats, the first row wins in the Id lookup, although later
 				// rows still appear in the parent lists.
-				if ( !_superrichmissio0nlist.ContainsKey(item.Id))
+				if ( !_superrichmissionlist.ContainsKey(item.Id))
 				{
-					_superrichmissio0nlist.Add( item.Id, item);
+					_superrichmissionlist.Add( item.Id, item);
 				}
 			}
 
@@ -215,8 +215,8 @@ namespace Evdebex.SuperRich
 		{
 			SuperRichMission data = null;
 			
-			if (_superrichmissio0nlist != null)
-            	_superrichmissio0nlist.TryGetValue (id, out data);
+			if (_superrichmissionlist != null)
+            	_superrichmissionlist.TryGetValue (id, out data);
 			
 			return data;
 		}
@@ -250,14 +250,14 @@ namespace Evdebex.SuperRich
 			if (_superrichmission != null )
 			_superrichmission.Clear();
 
-			if( _superrichmissio0nlist != null )
-			_superrichmissio0nlist.Clear();
+			if( _superrichmissionlist != null )
+			_superrichmissionlist.Clear();
 		}
 
 		/// <summary>
 		/// Missions keyed by their own Id, filled in Build alongside _superrichmission.
 		/// </summary>
-		private Dictionary<int, SuperRichMission> _superrichmissio0nlist = new Dictionary<int, SuperRichMission>();
+		private Dictionary<int, SuperRichMission> _superrichmissionlist = new Dictionary<int, SuperRichMission>();
 
 	}
 }

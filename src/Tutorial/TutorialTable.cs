@@ -24,7 +24,7 @@ namespace Evdebex.Tutorial
         /// Maps an indicator set's Order to its IndicatorSetID. It is filled only alongside
         /// indicatorSetData, so an order can exist here only for a set that was added.
         /// </summary>
-        private static Dictionary<int, int> indicatorIteOrder = new Dictionary<int, int>();
+        private static Dictionary<int, int> indicatorSetOrder = new Dictionary<int, int>();
 
         /// <summary>
         /// 빌드
@@ -69,10 +69,10 @@ namespace Evdebex.Tutorial
 
             foreach (IndicatorSetData indicatorData in container.IndicatorSetList)
             {
-                if (indicatorSetData.ContainsKey(indicatorData.IndicatorSetID) == false && indicatorIteOrder.ContainsKey(indicatorData.Order) == false)
+                if (indicatorSetData.ContainsKey(indicatorData.IndicatorSetID) == false && indicatorSetOrder.ContainsKey(indicatorData.Order) == false)
                 {
                     indicatorSetData.Add(indicatorData.IndicatorSetID, indicatorData);
-                    indicatorIteOrder.Add(indicatorData.Order, indicatorData.IndicatorSetID);
+                    indicatorSetOrder.Add(indicatorData.Order, indicatorData.IndicatorSetID);
                 }
                 else
                 {
@@ -121,9 +121,9 @@ namespace Evdebex.Tutorial
             {
                 indicatorSetData.Clear();
             }
-            if (indicatorIteOrder != null || indicatorIteOrder.Count > 0)
+            if (indicatorSetOrder != null || indicatorSetOrder.Count > 0)
             {
-                indicatorIteOrder.Clear();
+                indicatorSetOrder.Clear();
             }
         }
         /// <summary>
@@ -191,9 +191,9 @@ namespace Evdebex.Tutorial
         {
             // Returns 0 when no set has this order, so an IndicatorSetID of 0 cannot be told apart
             // from "not found".
-            if (indicatorIteOrder.ContainsKey(order))
+            if (indicatorSetOrder.ContainsKey(order))
             {
-                return indicatorIteOrder[order];
+                return indicatorSetOrder[order];
             }
 
             return 0;
