@@ -12,12 +12,12 @@ namespace Evdebex.Shop
     /// Root element name of the CRM condition XML file; the serializer only binds a file whose root
     /// carries this name.
     /// </summary>
-    [XmlRootAttribute( "CRMConditionTable")]	//XML íì¼ì ìë¸ ë¨¸ì ì´ë¦
+    [XmlRootAttribute( "CRMConditionTable")]
     [XmlOption(UsingFlags.Client | UsingFlags.Server)]
     public class CRMConditionContainer
     {
-        [XmlArray("CRMCondition")]					//XML íì¼ìì ì¬ì©ë  ìëë¤ì ê³ì° ì´ë¦
-        [XmlArrayItem("Data", typeof(CRMConditionData))]  //Array í­ëª© ì¤ì 
+        [XmlArray("CRMCondition")]
+        [XmlArrayItem("Data", typeof(CRMConditionData))]
         public List<CRMConditionData> items { get; set; }
     }
 

@@ -11,12 +11,12 @@ namespace Evdebex.Shop
     /// <summary>
     /// Root element name of the in-app purchase XML file.
     /// </summary>
-    [XmlRoot("InAppPurchaseTable")]  //XML íì¼ì ìë¸ ë¨¸ì ì´ë¦
+    [XmlRoot("InAppPurchaseTable")]
 	[XmlOption(UsingFlags.Client | UsingFlags.Server)]
     public class InAppPurchaseContainer {
 
-        [XmlArray("InAppPurchase")]					//XML íì¼ìì ì¬ì©ë  ìëë¤ì ê³ì° ì´ë¦
-        [XmlArrayItem("Data", typeof(InAppPurchaseData))]  //Array í­ëª© ì¤ì 
+        [XmlArray("InAppPurchase")]
+        [XmlArrayItem("Data", typeof(InAppPurchaseData))]
 		public List<InAppPurchaseData> items { get; set; }
 	}
 

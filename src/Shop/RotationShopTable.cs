@@ -9,12 +9,12 @@ using Evdebex.Xml;
 
 namespace Evdebex.Shop
 {
-    [XmlRoot("RotationShopTable")]  //XML íì¼ì ìë¸ ë¨¸ì ì´ë¦
+    [XmlRoot("RotationShopTable")]
 	[XmlOption(UsingFlags.Client | UsingFlags.Server)]
     public class RotationShopContainer {
 
-        [XmlArray("RotationShop")]					//XML íì¼ìì ì¬ì©ë  ìëë¤ì ê³ì° ì´ë¦
-        [XmlArrayItem("Data", typeof(RotationShopData))]  //Array í­ëª© ì¤ì 
+        [XmlArray("RotationShop")]
+        [XmlArrayItem("Data", typeof(RotationShopData))]
 		public List<RotationShopData> groups { get; set; }
 	}
 

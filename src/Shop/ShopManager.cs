@@ -12,12 +12,12 @@ namespace Evdebex.Shop
     /// <summary>
     /// Root element name of the shared shop XML that holds prices and descriptions per product.
     /// </summary>
-    [XmlRoot("ShopTable")]  //XML íì¼ì ìë¸ ë¨¸ì ì´ë¦
+    [XmlRoot("ShopTable")]
 	[XmlOption(UsingFlags.Client | UsingFlags.Server)]
     public class ShopContainer {
 
-        [XmlArray("Shop")]					//XML íì¼ìì ì¬ì©ë  ìëë¤ì ê³ì° ì´ë¦
-        [XmlArrayItem("Data", typeof(ShopData))]  //Array í­ëª© ì¤ì 
+        [XmlArray("Shop")]
+        [XmlArrayItem("Data", typeof(ShopData))]
 		public List<ShopData> items { get; set; }
 	}
 
