@@ -15,29 +15,28 @@ namespace Evdebex.Clan
         /// </summary>
         public ClanLeagueAwardData(JsonData json)
         {
-            // The cast to object makes this a reference null test, so a key that is missing or
-            // null skips the field and leaves it at its default.
-            if (null != (object)json["MEMBER_IDX"])
+            // A key that is missing or null skips the field and leaves it at its default.
+            if (null != json["MEMBER_IDX"])
             {
                 this.MemberIdx = (long)json["MEMBER_IDX"];
             }
 
-            if (null != (object)json["TRAINING_DATA"])
+            if (null != json["TRAINING_DATA"])
             {
                 this.StatList = JsonMapper.ToObject<StatData>(json["TRAINING_DATA"].ToJson());
             }
 
-            if (null != (object)json["EQUIP_DATA"])
+            if (null != json["EQUIP_DATA"])
             {
                 // Gloves and costumes are read separately, so either may be missing without
                 // affecting the other.
-                if (null != (object)json["EQUIP_DATA"]["EQUIP_GLOVES"])
+                if (null != json["EQUIP_DATA"]["EQUIP_GLOVES"])
                 {
                     this.gloveItem = JsonMapper.ToObject<GearItem>(json["EQUIP_DATA"]["EQUIP_GLOVES"].ToJson());
                 }
 
 
-                if (null != (object)json["EQUIP_DATA"]["EQUIP_COSTUMES"])
+                if (null != json["EQUIP_DATA"]["EQUIP_COSTUMES"])
                 {
                     this.costumeList = JsonMapper.ToObject<System.Collections.Generic.List<InventoryItem>>(json["EQUIP_DATA"]["EQUIP_COSTUMES"].ToJson());
                 }
